@@ -1,0 +1,137 @@
+#nullable disable
+
+namespace ProviderApp
+{
+    partial class MainForm
+    {
+        private System.Windows.Forms.Panel leftMenuPanel;
+        private System.Windows.Forms.Panel contentPanel;
+        private System.Windows.Forms.Button btnDashboard;
+        private System.Windows.Forms.Button btnClients;
+        private System.Windows.Forms.Button btnContracts;
+        private System.Windows.Forms.Button btnTariffs;
+        private System.Windows.Forms.Button btnEmployees;
+        private System.Windows.Forms.Button btnReports;
+        private System.Windows.Forms.Button btnSettings;
+        private System.Windows.Forms.Button btnExit;
+        private System.Windows.Forms.Panel contentWrapper;
+
+        // Нижняя панель с кнопками
+        private System.Windows.Forms.Panel bottomButtonPanel;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnSave;
+
+        private void InitializeComponent()
+        {
+            leftMenuPanel = new Panel();
+            contentPanel = new Panel();
+            contentWrapper = new Panel();
+            btnDashboard = new Button();
+            btnClients = new Button();
+            btnContracts = new Button();
+            btnTariffs = new Button();
+            btnEmployees = new Button();
+            btnReports = new Button();
+            btnSettings = new Button();
+            btnExit = new Button();
+            this.bottomButtonPanel = new Panel();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            SuspendLayout();
+
+            // === ЛЕВОЕ МЕНЮ ===
+            leftMenuPanel.BackColor = System.Drawing.Color.FromArgb(20, 20, 20);
+            leftMenuPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            leftMenuPanel.Width = 220;
+            leftMenuPanel.Padding = new Padding(5);
+
+            // === ОСНОВНОЙ КОНТЕНТ (без центровки) ===
+            contentPanel.BackColor = System.Drawing.Color.FromArgb(30, 30, 30);
+            contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+
+            // === ПАНЕЛЬ ДЛЯ СТРАНИЦ (компактная, без центровки) ===
+            contentWrapper.BackColor = System.Drawing.Color.Transparent;
+            contentWrapper.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Bottom;
+            this.contentWrapper.BackColor = Color.FromArgb(25, 25, 25);
+
+            // === НИЖНЯЯ ПАНЕЛЬ С КНОПКАМИ ===
+            this.bottomButtonPanel.BackColor = System.Drawing.Color.Transparent;
+            this.bottomButtonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.bottomButtonPanel.Height = 60;
+            this.bottomButtonPanel.Padding = new Padding(10, 10, 10, 10);
+
+            // === КНОПКИ В НИЖНЕЙ ПАНЕЛИ (справа) ===
+            // Кнопка сохранения
+            this.btnSave.BackColor = System.Drawing.Color.FromArgb(230, 92, 0);
+            this.btnSave.FlatAppearance.BorderSize = 0;
+            this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Bold);
+            this.btnSave.ForeColor = System.Drawing.Color.White;
+            this.btnSave.Size = new System.Drawing.Size(150, 40);
+            this.btnSave.Text = "Главная";
+            this.btnSave.Cursor = System.Windows.Forms.Cursors.Hand;
+
+            // Кнопка отмены
+            this.btnCancel.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
+            this.btnCancel.FlatAppearance.BorderSize = 0;
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Regular);
+            this.btnCancel.ForeColor = System.Drawing.Color.White;
+            this.btnCancel.Size = new System.Drawing.Size(150, 40);
+            this.btnCancel.Text = "Закрыть";
+            this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
+
+            // Добавляем кнопки в панель
+            this.bottomButtonPanel.Controls.Add(this.btnSave);
+            this.bottomButtonPanel.Controls.Add(this.btnCancel);
+
+            // === КНОПКИ МЕНЮ ===
+            Button[] menuButtons = { btnDashboard, btnClients, btnContracts, btnTariffs, btnEmployees, btnReports, btnSettings, btnExit };
+            foreach (Button btn in menuButtons)
+            {
+                btn.BackColor = System.Drawing.Color.FromArgb(20, 20, 20);
+                btn.FlatAppearance.BorderSize = 0;
+                btn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+                btn.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Regular);
+                btn.ForeColor = System.Drawing.Color.White;
+                btn.Size = new System.Drawing.Size(200, 50);
+                btn.Cursor = System.Windows.Forms.Cursors.Hand;
+            }
+
+            btnDashboard.Text = "📊 Главная";
+            btnClients.Text = "👥 Клиенты";
+            btnContracts.Text = "📝 Договоры";
+            btnTariffs.Text = "📶 Тарифы";
+            btnEmployees.Text = "👔 Сотрудники";
+            btnReports.Text = "📈 Отчёты";
+            btnSettings.Text = "⚙️ Настройки";
+            btnExit.Text = "🚪 Выход";
+
+            leftMenuPanel.Controls.Add(btnEmployees);
+            leftMenuPanel.Controls.Add(btnSettings);
+            leftMenuPanel.Controls.Add(btnExit);
+            leftMenuPanel.Controls.Add(btnReports);
+            leftMenuPanel.Controls.Add(btnTariffs);
+            leftMenuPanel.Controls.Add(btnContracts);
+            leftMenuPanel.Controls.Add(btnClients);
+            leftMenuPanel.Controls.Add(btnDashboard);
+
+            // === ДОБАВЛЯЕМ КОНТЕНТ И НИЖНЮЮ ПАНЕЛЬ ===
+            contentPanel.Controls.Add(contentWrapper);
+            contentPanel.Controls.Add(bottomButtonPanel);
+
+            // === ДОБАВЛЯЕМ В ФОРМУ ===
+            this.Controls.Add(contentPanel);
+            this.Controls.Add(leftMenuPanel);
+
+            // === НАСТРОЙКИ ФОРМЫ ===
+            this.BackColor = System.Drawing.Color.FromArgb(30, 30, 30);
+            this.ClientSize = new System.Drawing.Size(1400, 900);
+            this.WindowState = FormWindowState.Maximized;
+            this.Text = "Провайдерская система";
+            this.MinimumSize = new System.Drawing.Size(1200, 800);
+
+            ResumeLayout(false);
+        }
+    }
+}
