@@ -15,7 +15,7 @@ namespace ProviderApp
             btnContracts.Click += (s, e) => ShowPage(new ContractsForm());
             btnTariffs.Click += (s, e) => ShowPage(new TariffsForm());
             btnEmployees.Click += (s, e) => ShowPage(new EmployeesForm());
-            btnReports.Click += (s, e) => ShowPage(new ReportsForm());
+            btnReports.Click += (s, e) => ShowPage(new AnalyticsForm());
             btnSettings.Click += (s, e) => ShowPage(new SettingsForm());
             btnExit.Click += (s, e) => Logout();
 
@@ -55,7 +55,7 @@ namespace ProviderApp
 
             if (result == DialogResult.Yes)
             {
-                AuthHelper.ClearCurrentUser();
+                AuthHelper.Logout();
                 Application.Exit();
             }
         }

@@ -13,6 +13,7 @@ namespace ProviderApp
 
         // Строка подключения
         public static string ConnectionString =>
+            Environment.GetEnvironmentVariable("PROVIDERAPP_DB") ??
             $"Host={Host};Port={Port};Database={Database};Username={Username};Password={Password};SSL Mode=Require;";
 
         // Метод для получения соединения

@@ -9,11 +9,6 @@ namespace ProviderApp
     public static class ExcelExporter
     {
 
-        static ExcelExporter()
-        {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
-        }
-
         public static void ExportToExcel(DataTable dataTable, string sheetName, string fileName)
         {
             try

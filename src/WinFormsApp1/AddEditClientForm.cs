@@ -122,7 +122,7 @@ namespace ProviderApp
                             txtAddress.Text = reader["address"].ToString();
                             if (reader["birth_date"] != DBNull.Value)
                             {
-                                DateOnly dateOnly = (DateOnly)reader["birth_date"];
+                                DateTime dateOnly = (DateTime)reader["birth_date"];
                                 txtBirthDate.Text = dateOnly.ToString("yyyy-MM-dd");
                             }
                             else
@@ -160,7 +160,7 @@ namespace ProviderApp
                         cmd.Parameters.AddWithValue("@middle", txtMiddleName.Text);
                         cmd.Parameters.AddWithValue("@phone", txtPhone.Text);
                         cmd.Parameters.AddWithValue("@address", txtAddress.Text);
-                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateOnly.Parse(txtBirthDate.Text));
+                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
                         cmd.ExecuteNonQuery();
                     }
                     MessageBox.Show("Клиент обновлён!");
@@ -179,7 +179,7 @@ namespace ProviderApp
                         cmd.Parameters.AddWithValue("@middle", txtMiddleName.Text);
                         cmd.Parameters.AddWithValue("@phone", txtPhone.Text);
                         cmd.Parameters.AddWithValue("@address", txtAddress.Text);
-                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateOnly.Parse(txtBirthDate.Text));
+                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
 
                         int newId = Convert.ToInt32(cmd.ExecuteScalar());
                         MessageBox.Show($"Клиент №{newId} добавлен!");

@@ -95,11 +95,7 @@ namespace ProviderApp
                                 cmbEmployee.SelectedValue = reader["employee_id"];
 
                                 var dateObj = reader["sign_date"];
-                                if (dateObj is DateOnly dateOnly)
-                                {
-                                    dtpSignDate.Value = dateOnly.ToDateTime(TimeOnly.MinValue);
-                                }
-                                else if (dateObj is DateTime dateTime)
+                                if (dateObj is DateTime dateTime)
                                 {
                                     dtpSignDate.Value = dateTime;
                                 }
@@ -143,7 +139,7 @@ namespace ProviderApp
                             cmd.Parameters.AddWithValue("@client", cmbClient.SelectedValue);
                             cmd.Parameters.AddWithValue("@tariff", cmbTariff.SelectedValue);
                             cmd.Parameters.AddWithValue("@employee", cmbEmployee.SelectedValue);
-                            cmd.Parameters.AddWithValue("@date", DateOnly.FromDateTime(dtpSignDate.Value));
+                            cmd.Parameters.AddWithValue("@date", dtpSignDate.Value.Date);
                             cmd.Parameters.AddWithValue("@status", cmbStatus.SelectedItem.ToString());
                             cmd.ExecuteNonQuery();
                         }
@@ -160,7 +156,7 @@ namespace ProviderApp
                             cmd.Parameters.AddWithValue("@client", cmbClient.SelectedValue);
                             cmd.Parameters.AddWithValue("@tariff", cmbTariff.SelectedValue);
                             cmd.Parameters.AddWithValue("@employee", cmbEmployee.SelectedValue);
-                            cmd.Parameters.AddWithValue("@date", DateOnly.FromDateTime(dtpSignDate.Value));
+                            cmd.Parameters.AddWithValue("@date", dtpSignDate.Value.Date);
                             cmd.Parameters.AddWithValue("@status", cmbStatus.SelectedItem.ToString());
                             int newId = Convert.ToInt32(cmd.ExecuteScalar());
                             MessageBox.Show($"Договор №{newId} успешно добавлен!", "Успех", MessageBoxButtons.OK, MessageBoxIcon.Information);
