@@ -47,7 +47,7 @@ namespace ProviderApp
                 using (NpgsqlConnection conn = DBConnection.GetConnection())
                 {                    
                     // Количество клиентов
-                    string sqlClients = "SELECT COUNT(*) FROM app_user.clients";
+                    string sqlClients = "SELECT COUNT(*) FROM provider_schema.clients";
                     using (NpgsqlCommand cmd = new NpgsqlCommand(sqlClients, conn))
                     {
                         int clients = Convert.ToInt32(cmd.ExecuteScalar());
@@ -55,7 +55,7 @@ namespace ProviderApp
                     }
 
                     // Количество активных договоров
-                    string sqlContracts = "SELECT COUNT(*) FROM app_user.contracts WHERE status = 'active'";
+                    string sqlContracts = "SELECT COUNT(*) FROM provider_schema.contracts WHERE status = 'active'";
                     using (NpgsqlCommand cmd = new NpgsqlCommand(sqlContracts, conn))
                     {
                         int contracts = Convert.ToInt32(cmd.ExecuteScalar());
@@ -63,7 +63,7 @@ namespace ProviderApp
                     }
 
                     // Общая выручка
-                    string sqlRevenue = "SELECT COALESCE(SUM(amount), 0) FROM app_user.payments";
+                    string sqlRevenue = "SELECT COALESCE(SUM(amount), 0) FROM provider_schema.payments";
                     using (NpgsqlCommand cmd = new NpgsqlCommand(sqlRevenue, conn))
                     {
                         decimal revenue = Convert.ToDecimal(cmd.ExecuteScalar());
@@ -75,8 +75,8 @@ namespace ProviderApp
                         SELECT 
                             t.name,
                             COUNT(c.contract_id) as cnt
-                        FROM app_user.tariffs t
-                        LEFT JOIN app_user.contracts c ON t.tariff_id = c.tariff_id
+                        FROM provider_schema.tariffs t
+                        LEFT JOIN provider_schema.contracts c ON t.tariff_id = c.tariff_id
                         GROUP BY t.tariff_id, t.name
                         ORDER BY cnt DESC
                         LIMIT 1";

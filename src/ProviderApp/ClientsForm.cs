@@ -59,11 +59,11 @@ namespace ProviderApp
 
                 if (!AuthHelper.CurrentUser.IsManager)  // Аудитор или DBA — представление clients_masked
                 {
-                    sql = "SELECT client_id, last_name, first_name, middle_name, phone, address FROM dravevex_ev.clients_masked ORDER BY client_id";
+                    sql = "SELECT client_id, last_name, first_name, middle_name, phone, address FROM provider_schema.clients_masked ORDER BY client_id";
                 }
                 else  // Manager и Admin — таблица clients
                 {
-                    sql = "SELECT client_id, last_name, first_name, middle_name, phone, address FROM dravevex_ev.clients ORDER BY client_id";
+                    sql = "SELECT client_id, last_name, first_name, middle_name, phone, address FROM provider_schema.clients ORDER BY client_id";
                 }
 
                 using var cmd = new NpgsqlCommand(sql, conn);
@@ -143,7 +143,7 @@ namespace ProviderApp
                 try
                 {
                     using var conn = DBConnection.GetConnection();
-                    string sql = "DELETE FROM dravevex_ev.clients WHERE client_id = @id";
+                    string sql = "DELETE FROM provider_schema.clients WHERE client_id = @id";
                     using var cmd = new NpgsqlCommand(sql, conn);
                     cmd.Parameters.AddWithValue("@id", id);
                     cmd.ExecuteNonQuery();
@@ -176,7 +176,7 @@ namespace ProviderApp
                         middle_name as ""Отчество"", 
                         phone as ""Телефон"", 
                         address as ""Адрес""
-                        FROM dravevex_ev.clients ORDER BY client_id";
+                        FROM provider_schema.clients ORDER BY client_id";
 
                 using var cmd = new NpgsqlCommand(sql, conn);
                 var dt = new DataTable();
