@@ -51,7 +51,7 @@ namespace ProviderApp
 
             // === ПАНЕЛЬ ДЛЯ СТРАНИЦ (компактная, без центровки) ===
             contentWrapper.BackColor = System.Drawing.Color.Transparent;
-            contentWrapper.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Bottom;
+            contentWrapper.Dock = System.Windows.Forms.DockStyle.Fill;
             this.contentWrapper.BackColor = Color.FromArgb(25, 25, 25);
 
             // === НИЖНЯЯ ПАНЕЛЬ С КНОПКАМИ ===
@@ -70,6 +70,7 @@ namespace ProviderApp
             this.btnSave.Size = new System.Drawing.Size(150, 40);
             this.btnSave.Text = "Главная";
             this.btnSave.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnSave.Dock = System.Windows.Forms.DockStyle.Right;
 
             // Кнопка отмены
             this.btnCancel.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
@@ -80,6 +81,7 @@ namespace ProviderApp
             this.btnCancel.Size = new System.Drawing.Size(150, 40);
             this.btnCancel.Text = "Закрыть";
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnCancel.Dock = System.Windows.Forms.DockStyle.Right;
 
             // Добавляем кнопки в панель
             this.bottomButtonPanel.Controls.Add(this.btnSave);
@@ -96,6 +98,7 @@ namespace ProviderApp
                 btn.ForeColor = System.Drawing.Color.White;
                 btn.Size = new System.Drawing.Size(200, 50);
                 btn.Cursor = System.Windows.Forms.Cursors.Hand;
+                btn.Dock = System.Windows.Forms.DockStyle.Top;
             }
 
             btnDashboard.Text = "📊 Главная";
