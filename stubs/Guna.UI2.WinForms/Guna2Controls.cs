@@ -98,6 +98,21 @@ namespace Guna.UI2.WinForms
             get => BackColor;
             set => BackColor = value;
         }
+
+        // Поле даты закрашивается FillColor и пишется ForeColor, слева от кнопки календаря
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg != 0x000F) // WM_PAINT
+                return;
+            Rectangle area = new Rectangle(2, 2, Width - Height - 2, Height - 4);
+            using (Graphics graphics = CreateGraphics())
+            using (SolidBrush brush = new SolidBrush(FillColor))
+            {
+                graphics.FillRectangle(brush, area);
+                TextRenderer.DrawText(graphics, Text, Font, area, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
+        }
     }
 
     public class Guna2HtmlLabel : Label
