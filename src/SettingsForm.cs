@@ -57,7 +57,6 @@ namespace ProviderApp
             });
             panel.Controls.Add(new Guna2HtmlLabel
             {
-                Name = "lbl" + label.TrimEnd(':'),
                 Text = value,
                 Font = new Font("Segoe UI", 11F, FontStyle.Bold),
                 ForeColor = Color.White,
