@@ -143,6 +143,12 @@ namespace ProviderApp
                 return;
             }
 
+            if (!string.IsNullOrWhiteSpace(txtBirthDate.Text) && !DateTime.TryParse(txtBirthDate.Text, out _))
+            {
+                MessageBox.Show("Введите дату рождения в формате ГГГГ-ММ-ДД.");
+                return;
+            }
+
             using (NpgsqlConnection conn = DBConnection.GetConnection())
             {
                 if (clientId.HasValue)
@@ -160,7 +166,7 @@ namespace ProviderApp
                         cmd.Parameters.AddWithValue("@middle", txtMiddleName.Text);
                         cmd.Parameters.AddWithValue("@phone", txtPhone.Text);
                         cmd.Parameters.AddWithValue("@address", txtAddress.Text);
-                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
+                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrWhiteSpace(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
                         cmd.ExecuteNonQuery();
                     }
                     MessageBox.Show("Клиент обновлён!");
@@ -179,7 +185,7 @@ namespace ProviderApp
                         cmd.Parameters.AddWithValue("@middle", txtMiddleName.Text);
                         cmd.Parameters.AddWithValue("@phone", txtPhone.Text);
                         cmd.Parameters.AddWithValue("@address", txtAddress.Text);
-                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrEmpty(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
+                        cmd.Parameters.AddWithValue("@birth_date", string.IsNullOrWhiteSpace(txtBirthDate.Text) ? DBNull.Value : DateTime.Parse(txtBirthDate.Text));
 
                         int newId = Convert.ToInt32(cmd.ExecuteScalar());
                         MessageBox.Show($"Клиент №{newId} добавлен!");

@@ -32,7 +32,7 @@ public class ClientsTests : UiTest
             f =>
             {
                 Ui.Click(f, "btnSave");
-                Ui.Fill(f, "txtLastName", lastName, "txtFirstName", "Ян");
+                Ui.Fill(f, "txtLastName", lastName, "txtFirstName", "Ян", "txtBirthDate", "  ");
                 Ui.Click(f, "btnSave");
             },
             Ui.Press("OK"), Ui.Press("OK"));
@@ -79,13 +79,15 @@ public class ClientsTests : UiTest
             form =>
             {
                 loadedBirthDate = Ui.Field<Control>(form, "txtBirthDate").Text;
-                Ui.Fill(form, "txtFirstName", "Мария", "txtBirthDate", "1986-02-03");
+                Ui.Fill(form, "txtFirstName", "Мария", "txtBirthDate", "1986-02-30");
+                Ui.Click(form, "btnSave");
+                Ui.Fill(form, "txtBirthDate", "1986-02-03");
                 Ui.Click(form, "btnSave");
             },
-            Ui.Press("OK"));
+            Ui.Press("OK"), Ui.Press("OK"));
 
         Assert.Equal("1985-01-02", loadedBirthDate);
-        Assert.Equal("Клиент обновлён!", texts[1]);
+        Assert.Equal(new[] { "Введите дату рождения в формате ГГГГ-ММ-ДД.", "Клиент обновлён!" }, texts.Skip(1));
         Assert.Equal("Мария", Db.Scalar("SELECT first_name FROM clients WHERE client_id = @p0", id));
         Assert.Equal(new DateTime(1986, 2, 3), Db.Scalar("SELECT birth_date FROM clients WHERE client_id = @p0", id));
     }

@@ -15,7 +15,7 @@ internal static class Ui
     }
 
     // Выполняет action; каждое модальное окно, открытое за это время, по очереди получает свой ответ,
-    // лишние закрываются. Возвращает текст каждого окна (у MessageBox — его сообщение).
+    // лишние закрываются, как и окно, чей ответ упал. Возвращает текст каждого окна (у MessageBox — его сообщение).
     public static List<string> Run(Action action, params Action<Form>[] answers)
     {
         Application.DoEvents();
@@ -29,7 +29,7 @@ internal static class Ui
             seen.Add(form);
             texts.Add(form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string ?? form.Text);
             Action<Form> answer = texts.Count <= answers.Length ? answers[texts.Count - 1] : f => f.Close();
-            form.BeginInvoke(new Action(() => answer(form)));
+            form.BeginInvoke(new Action(() => { try { answer(form); } catch { form.Close(); throw; } }));
         };
         timer.Start();
         try { action(); }
