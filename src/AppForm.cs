@@ -31,6 +31,7 @@ namespace ProviderApp
         {
             // Очищаем контейнер страницы
             contentWrapper.Controls.Clear();
+            currentPage?.Dispose();
 
             page.Dock = DockStyle.Left;
 

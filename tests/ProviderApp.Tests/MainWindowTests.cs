@@ -22,8 +22,10 @@ public class MainWindowTests : UiTest
 
         foreach (var page in pages)
         {
+            Control previous = wrapper.Controls[0];
             Assert.Empty(Ui.Run(() => Ui.Click(main, page.Key)));
             Assert.IsType(page.Value, Assert.Single(wrapper.Controls.Cast<Control>()));
+            Assert.True(previous.IsDisposed);
         }
         Ui.Click(main, "btnClients");
         Ui.Click(main, "btnSave");
