@@ -74,19 +74,20 @@ namespace ProviderApp
 
         private void ExecuteAnalytics()
         {
-            var connection = DBConnection.GetConnection();
+            try
+            {
+                using var connection = DBConnection.GetConnection();
 
-            DateTime dateFrom = dtpFrom.Value.Date;
-            DateTime dateTo = dtpTo.Value.Date;
+                DateTime dateFrom = dtpFrom.Value.Date;
+                DateTime dateTo = dtpTo.Value.Date;
 
-            string callSql = "CALL provider_schema.get_top_tariffs_by_period(@date_from, @date_to)";
-            var callCommand = new NpgsqlCommand(callSql, connection);
-            callCommand.Parameters.Add("@date_from", NpgsqlDbType.Date).Value = dateFrom;
-            callCommand.Parameters.Add("@date_to", NpgsqlDbType.Date).Value = dateTo;
-            callCommand.ExecuteNonQuery();
-            callCommand.Dispose();
+                string callSql = "CALL provider_schema.get_top_tariffs_by_period(@date_from, @date_to)";
+                using var callCommand = new NpgsqlCommand(callSql, connection);
+                callCommand.Parameters.Add("@date_from", NpgsqlDbType.Date).Value = dateFrom;
+                callCommand.Parameters.Add("@date_to", NpgsqlDbType.Date).Value = dateTo;
+                callCommand.ExecuteNonQuery();
 
-            string selectSql = @"
+                string selectSql = @"
     SELECT 
         tariff_name as ""Тариф"",
         monthly_price as ""Цена, руб"",
@@ -94,15 +95,17 @@ namespace ProviderApp
     FROM provider_schema.top_tariffs_result
     ORDER BY connection_count DESC";
 
-            var selectCommand = new NpgsqlCommand(selectSql, connection);
-            var dataTable = new System.Data.DataTable();
-            var adapter = new NpgsqlDataAdapter(selectCommand);
-            adapter.Fill(dataTable);
+                using var selectCommand = new NpgsqlCommand(selectSql, connection);
+                var dataTable = new System.Data.DataTable();
+                using var adapter = new NpgsqlDataAdapter(selectCommand);
+                adapter.Fill(dataTable);
 
-            dgvResult.DataSource = dataTable;
-            adapter.Dispose();
-            selectCommand.Dispose();
-            connection.Dispose();
+                dgvResult.DataSource = dataTable;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"Ошибка: {ex.Message}");
+            }
         }
 
         private void BtnFinancialReport_Click(object? sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System.IO;
+using Npgsql;
 using ProviderApp;
 
 public class ReportsTests : UiTest
@@ -38,6 +39,19 @@ public class ReportsTests : UiTest
         var counts = Ui.Column(grid, "Количество подключений").Select(long.Parse).ToList();
         Assert.Equal(counts.OrderByDescending(c => c), counts);
         Assert.False(Ui.Field<Button>(page, "btnExport").Visible);
+    }
+
+    [Fact]
+    public void ShowReportsAnUnreachableDatabaseInAMessage()
+    {
+        var page = OpenFebruary("auditor");
+        string connection = DBConnection.ConnectionString;
+        Environment.SetEnvironmentVariable("PROVIDERAPP_DB", new NpgsqlConnectionStringBuilder(connection) { Port = 1 }.ToString());
+        List<string> texts;
+        try { texts = Ui.Run(() => Ui.Click(page, "btnShow"), Ui.Press("OK")); }
+        finally { Environment.SetEnvironmentVariable("PROVIDERAPP_DB", connection); }
+
+        Assert.StartsWith("Ошибка: ", Assert.Single(texts));
     }
 
     [Fact]
