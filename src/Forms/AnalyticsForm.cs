@@ -217,7 +217,7 @@ namespace ProviderApp
                         LEFT JOIN provider_schema.contracts c ON t.tariff_id = c.tariff_id
                         LEFT JOIN provider_schema.payments p ON c.contract_id = p.contract_id
                         GROUP BY t.tariff_id, t.name, t.monthly_price
-                        ORDER BY SUM(p.amount) DESC";
+                        ORDER BY SUM(p.amount) DESC NULLS LAST";
 
                 using var command = new NpgsqlCommand(sql, connection);
                 var dataTable = new DataTable();
