@@ -34,7 +34,7 @@ namespace ProviderApp
                     sb.AppendLine();
                 }
 
-                SaveFileDialog saveFileDialog = new SaveFileDialog
+                using SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
                     Filter = "CSV files (*.csv)|*.csv",
                     FileName = fileName.Replace(".xlsx", ".csv"),

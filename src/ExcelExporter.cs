@@ -37,7 +37,7 @@ namespace ProviderApp
 
                     worksheet.Cells.AutoFitColumns();
 
-                    SaveFileDialog saveDialog = new SaveFileDialog
+                    using SaveFileDialog saveDialog = new SaveFileDialog
                     {
                         Filter = "Excel files (*.xlsx)|*.xlsx",
                         FileName = fileName,
