@@ -18,8 +18,8 @@ namespace ProviderApp
 
         // Нижняя панель с кнопками
         private System.Windows.Forms.Panel bottomButtonPanel;
-        private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Button btnHome;
 
         private void InitializeComponent()
         {
@@ -35,8 +35,8 @@ namespace ProviderApp
             btnSettings = new Button();
             btnExit = new Button();
             this.bottomButtonPanel = new Panel();
-            this.btnCancel = new System.Windows.Forms.Button();
-            this.btnSave = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.btnHome = new System.Windows.Forms.Button();
             SuspendLayout();
 
             // === ЛЕВОЕ МЕНЮ ===
@@ -61,31 +61,31 @@ namespace ProviderApp
             this.bottomButtonPanel.Padding = new Padding(10, 10, 10, 10);
 
             // === КНОПКИ В НИЖНЕЙ ПАНЕЛИ (справа) ===
-            // Кнопка сохранения
-            this.btnSave.BackColor = System.Drawing.Color.FromArgb(230, 92, 0);
-            this.btnSave.FlatAppearance.BorderSize = 0;
-            this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSave.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Bold);
-            this.btnSave.ForeColor = System.Drawing.Color.White;
-            this.btnSave.Size = new System.Drawing.Size(150, 40);
-            this.btnSave.Text = "Главная";
-            this.btnSave.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnSave.Dock = System.Windows.Forms.DockStyle.Right;
+            // Кнопка «Главная»
+            this.btnHome.BackColor = System.Drawing.Color.FromArgb(230, 92, 0);
+            this.btnHome.FlatAppearance.BorderSize = 0;
+            this.btnHome.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnHome.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Bold);
+            this.btnHome.ForeColor = System.Drawing.Color.White;
+            this.btnHome.Size = new System.Drawing.Size(150, 40);
+            this.btnHome.Text = "Главная";
+            this.btnHome.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnHome.Dock = System.Windows.Forms.DockStyle.Right;
 
-            // Кнопка отмены
-            this.btnCancel.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
-            this.btnCancel.FlatAppearance.BorderSize = 0;
-            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnCancel.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Regular);
-            this.btnCancel.ForeColor = System.Drawing.Color.White;
-            this.btnCancel.Size = new System.Drawing.Size(150, 40);
-            this.btnCancel.Text = "Закрыть";
-            this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnCancel.Dock = System.Windows.Forms.DockStyle.Right;
+            // Кнопка «Закрыть»
+            this.btnClose.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
+            this.btnClose.FlatAppearance.BorderSize = 0;
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Font = new System.Drawing.Font("Times New Roman", 13.8F, System.Drawing.FontStyle.Regular);
+            this.btnClose.ForeColor = System.Drawing.Color.White;
+            this.btnClose.Size = new System.Drawing.Size(150, 40);
+            this.btnClose.Text = "Закрыть";
+            this.btnClose.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnClose.Dock = System.Windows.Forms.DockStyle.Right;
 
             // Добавляем кнопки в панель
-            this.bottomButtonPanel.Controls.Add(this.btnSave);
-            this.bottomButtonPanel.Controls.Add(this.btnCancel);
+            this.bottomButtonPanel.Controls.Add(this.btnHome);
+            this.bottomButtonPanel.Controls.Add(this.btnClose);
 
             // === КНОПКИ МЕНЮ ===
             Button[] menuButtons = { btnDashboard, btnClients, btnContracts, btnTariffs, btnEmployees, btnReports, btnSettings, btnExit };

@@ -20,9 +20,9 @@ namespace ProviderApp
             btnExit.Click += (s, e) => Logout();
 
             // Обработчики для нижних кнопок
-            btnCancel.Click += (s, e) => Application.Exit();
+            btnClose.Click += (s, e) => Application.Exit();
 
-            btnSave.Click += (s, e) => ShowPage(new DashboardForm());
+            btnHome.Click += (s, e) => ShowPage(new DashboardForm());
 
             ShowPage(new DashboardForm());
         }

@@ -28,13 +28,13 @@ public class MainWindowTests : UiTest
             Assert.True(previous.IsDisposed);
         }
         Ui.Click(main, "btnClients");
-        Ui.Click(main, "btnSave");
+        Ui.Click(main, "btnHome");
         Assert.IsType<DashboardForm>(Assert.Single(wrapper.Controls.Cast<Control>()));
 
         // Все кнопки видны и не перекрывают друг друга
         var menu = pages.Keys.Append("btnExit").Select(name => Ui.Field<Button>(main, name)).ToList();
         Assert.Equal(menu.Count, menu.Select(b => b.Top).Distinct().Count());
-        Assert.NotEqual(Ui.Field<Button>(main, "btnSave").Left, Ui.Field<Button>(main, "btnCancel").Left);
+        Assert.NotEqual(Ui.Field<Button>(main, "btnHome").Left, Ui.Field<Button>(main, "btnClose").Left);
         Assert.True(wrapper.Height > 0 && wrapper.Bottom <= Ui.Field<Panel>(main, "bottomButtonPanel").Top);
     }
 
@@ -46,7 +46,7 @@ public class MainWindowTests : UiTest
             Ui.SignIn("admin");
             Ui.Open<DashboardForm>("btnDashboard", out var main);
 
-            Ui.Click(main, "btnCancel");
+            Ui.Click(main, "btnClose");
 
             Assert.True(main.IsDisposed);
         });
@@ -68,7 +68,7 @@ public class MainWindowTests : UiTest
         Db.Scalar("UPDATE contracts SET status = 'closed' WHERE contract_id = @p0", contracts[0]);
         Db.Pay(contracts[0], 1234);
 
-        Ui.Click(main, "btnSave");
+        Ui.Click(main, "btnHome");
 
         page = (DashboardForm)Ui.Field<Panel>(main, "contentWrapper").Controls[0];
         Assert.Equal(clients + 1, Number("lblClientsCount"));
