@@ -1,5 +1,4 @@
 using Npgsql;
-using ProviderApp;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -96,7 +95,7 @@ namespace ProviderApp
     ORDER BY connection_count DESC";
 
                 using var selectCommand = new NpgsqlCommand(selectSql, connection);
-                var dataTable = new System.Data.DataTable();
+                var dataTable = new DataTable();
                 using var adapter = new NpgsqlDataAdapter(selectCommand);
                 adapter.Fill(dataTable);
 
