@@ -122,8 +122,8 @@ namespace ProviderApp
                             txtAddress.Text = reader["address"].ToString();
                             if (reader["birth_date"] != DBNull.Value)
                             {
-                                DateTime dateOnly = (DateTime)reader["birth_date"];
-                                txtBirthDate.Text = dateOnly.ToString("yyyy-MM-dd");
+                                DateTime birthDate = (DateTime)reader["birth_date"];
+                                txtBirthDate.Text = birthDate.ToString("yyyy-MM-dd");
                             }
                             else
                             {
