@@ -36,8 +36,8 @@ namespace ProviderApp
             {
                 using (NpgsqlConnection conn = DBConnection.GetConnection())
                 {
-                    string q1 = "SELECT client_id, last_name || ' ' || first_name AS name FROM clients ORDER BY last_name";
-                    using (NpgsqlCommand cmd = new NpgsqlCommand(q1, conn))
+                    string clientsQuery = "SELECT client_id, last_name || ' ' || first_name AS name FROM clients ORDER BY last_name";
+                    using (NpgsqlCommand cmd = new NpgsqlCommand(clientsQuery, conn))
                     using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(cmd))
                     {
                         DataTable dt = new DataTable();
@@ -47,8 +47,8 @@ namespace ProviderApp
                         cmbClient.DataSource = dt;
                     }
 
-                    string q2 = "SELECT tariff_id, name FROM tariffs ORDER BY name";
-                    using (NpgsqlCommand cmd = new NpgsqlCommand(q2, conn))
+                    string tariffsQuery = "SELECT tariff_id, name FROM tariffs ORDER BY name";
+                    using (NpgsqlCommand cmd = new NpgsqlCommand(tariffsQuery, conn))
                     using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(cmd))
                     {
                         DataTable dt = new DataTable();
@@ -58,8 +58,8 @@ namespace ProviderApp
                         cmbTariff.DataSource = dt;
                     }
 
-                    string q3 = "SELECT employee_id, last_name || ' ' || first_name AS name FROM employees ORDER BY last_name";
-                    using (NpgsqlCommand cmd = new NpgsqlCommand(q3, conn))
+                    string employeesQuery = "SELECT employee_id, last_name || ' ' || first_name AS name FROM employees ORDER BY last_name";
+                    using (NpgsqlCommand cmd = new NpgsqlCommand(employeesQuery, conn))
                     using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(cmd))
                     {
                         DataTable dt = new DataTable();
