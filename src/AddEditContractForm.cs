@@ -167,7 +167,7 @@ namespace ProviderApp
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
-            catch (PostgresException ex) when (ex.SqlState == "23505")
+            catch (PostgresException ex) when (ex.SqlState == PostgresErrorCodes.UniqueViolation)
             {
                 MessageBox.Show("Ошибка: такой договор уже существует. Попробуйте снова.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -153,7 +153,7 @@ namespace ProviderApp
                     LoadTariffs();
                     MessageBox.Show("Тариф удалён.");
                 }
-                catch (PostgresException ex) when (ex.SqlState == "23503")
+                catch (PostgresException ex) when (ex.SqlState == PostgresErrorCodes.ForeignKeyViolation)
                 {
                     MessageBox.Show("Нельзя удалить тариф, так как он используется в договорах.");
                 }
